@@ -1,0 +1,8 @@
+namespace WorkflowCore.Models
+{
+    public enum QueueType
+    {
+        Primary,
+        Secondary
+    }
+}
