@@ -14,7 +14,6 @@ await provider.QueueWork("work-2", QueueType.Primary, "given-activity");
 Console.WriteLine(await provider.DequeueWork(QueueType.Primary, default));
 Console.WriteLine(await provider.DequeueWork(QueueType.Primary, default));
 
-// The caller's part: moves the strings through memory.
 class MemoryQueueProvider : QueueProvider
 {
     readonly Queue<string> _items = new Queue<string>();

@@ -8,7 +8,6 @@ using Xunit;
 
 namespace WorkflowCore.Tests
 {
-    // The test class is itself the caller's in-memory provider.
     public class QueueProviderTests : QueueProvider
     {
         readonly Queue<string> _items = new Queue<string>();
@@ -17,7 +16,7 @@ namespace WorkflowCore.Tests
         public override void Dispose() { }
         public override Task Start() => Task.CompletedTask;
         public override Task Stop() => Task.CompletedTask;
-        public override Task<string> Dequeue(QueueType queue, CancellationToken cancellationToken) => Task.FromResult(_items.Dequeue());
+        public override Task<string> Dequeue(QueueType queue, CancellationToken cancellationToken) => Task.FromResult(_items.TryDequeue(out var id) ? id : null);
 
         public override Task EnqueueWork(string id, QueueType queue)
         {
@@ -34,6 +33,7 @@ namespace WorkflowCore.Tests
                 var item = await DequeueWork(QueueType.Primary, default);
                 Assert.Equal("work-1", item.ItemId);
                 Assert.Equal(activity.Id, item.ActivityId);
+                Assert.Null(await DequeueWork(QueueType.Primary, default));
             }
         }
 
