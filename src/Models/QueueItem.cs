@@ -24,7 +24,7 @@ namespace WorkflowCore.Models
         /// </summary>
         public static QueueItem Parse(string json)
         {
-           return  json == null ? null : JsonConvert.DeserializeObject<QueueItem>(json);
+            return json == null ? null : JsonConvert.DeserializeObject<QueueItem>(json);
         }
     }
 }
